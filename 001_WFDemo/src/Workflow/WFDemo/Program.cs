@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using WFServiceLibrary1;
+using System.Workflow.Runtime;
+
+namespace WFDemo
+{
+    class Program
+    {
+        static void Main(string[] args)
+        {
+            using (WorkflowRuntime workflowRuntime = new WorkflowRuntime())
+            {
+                workflowRuntime.WorkflowCompleted += new EventHandler<WorkflowCompletedEventArgs>(workflowRuntime_WorkflowCompleted);
+
+                Dictionary<string, object> inputParams = new Dictionary<string, object>();
+                inputParams.Add("InputValue", 42);
+                WorkflowInstance sampleWorkflow = workflowRuntime.CreateWorkflow(typeof(Workflow1), inputParams);
+                sampleWorkflow.Start();
+            }
+        }
+
+        private static void workflowRuntime_WorkflowCompleted(object sender, WorkflowCompletedEventArgs e)
+        {
+            Console.WriteLine("OutputParameter:{0}", e.OutputParameters["MyInputParameter"].ToString());
+        }
+    }
+}
