@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using WFServiceLibrary1;
+using WorkflowConsoleApplication3;
 using System.Workflow.Runtime;
 
 namespace WFDemo
@@ -14,7 +14,7 @@ namespace WFDemo
                 workflowRuntime.WorkflowCompleted += new EventHandler<WorkflowCompletedEventArgs>(workflowRuntime_WorkflowCompleted);
 
                 Dictionary<string, object> inputParams = new Dictionary<string, object>();
-                inputParams.Add("InputValue", 42);
+                inputParams.Add("MyInputParameter", 42);
                 WorkflowInstance sampleWorkflow = workflowRuntime.CreateWorkflow(typeof(Workflow1), inputParams);
                 sampleWorkflow.Start();
             }
