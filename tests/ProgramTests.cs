@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Xunit;
 
 public class ProgramTests
@@ -9,9 +10,19 @@ public class ProgramTests
     {
         StringWriter output = new StringWriter();
         Console.SetOut(output);
-        Console.SetIn(new StringReader(""));
+        Console.SetIn(new EnterAfterTwoLines(output));
         program.EntryPoint.Invoke(null, new object[] { new string[0] });
         return output.ToString();
+    }
+
+    // A user who presses Enter once the program has printed two lines.
+    private class EnterAfterTwoLines(StringWriter output) : StringReader(Environment.NewLine)
+    {
+        public override int Read()
+        {
+            SpinWait.SpinUntil(() => { lock (Console.Out) return output.ToString().Split(Environment.NewLine).Length > 2; }, 5000);
+            return base.Read();
+        }
     }
 
     [Fact]

@@ -1,8 +1,10 @@
 // Stand-in for Windows Workflow Foundation 3 (System.Workflow.*), which only the .NET Framework on Windows ships:
-// just the members that the project calls. A workflow runs its activities in order on the caller's thread.
+// just the members that the project calls. A started workflow runs its activities in order on the thread pool;
+// once the runtime is disposed, workflows that have not begun do not run.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Workflow.ComponentModel;
 
 namespace System.Workflow.ComponentModel
@@ -51,6 +53,8 @@ namespace System.Workflow.Runtime
         public event EventHandler<WorkflowCompletedEventArgs> WorkflowCompleted;
         public event EventHandler<WorkflowTerminatedEventArgs> WorkflowTerminated;
 
+        private volatile bool stopped;
+
         public WorkflowInstance CreateWorkflow(Type workflowType, Dictionary<string, object> namedArgumentValues)
         {
             Activity workflow = (Activity)Activator.CreateInstance(workflowType);
@@ -66,6 +70,8 @@ namespace System.Workflow.Runtime
 
         internal void Run(Activity workflow)
         {
+            if (stopped)
+                return;
             try
             {
                 workflow.Execute();
@@ -82,14 +88,14 @@ namespace System.Workflow.Runtime
             WorkflowCompleted?.Invoke(this, new WorkflowCompletedEventArgs { OutputParameters = outputs });
         }
 
-        public void Dispose() { }
+        public void Dispose() => stopped = true;
     }
 
     public class WorkflowInstance
     {
         internal Action Run;
 
-        public void Start() => Run();
+        public void Start() => ThreadPool.QueueUserWorkItem(state => Run());
     }
 
     public class WorkflowCompletedEventArgs : EventArgs
